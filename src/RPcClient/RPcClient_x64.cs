@@ -1,0 +1,577 @@
+using System.Runtime.InteropServices;
+
+namespace ThinkPowerClient
+{
+#pragma warning disable SYSLIB1054
+    internal class RPcClient64 : AbstractClient
+    {
+        protected static class NativeMethods
+        {
+            internal const string NativeDllName = @"x64\PowerRpcClient.dll";
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientInitialize();
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientIsApsInformationCapable([MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientIsCoolModeCapable([MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientIsIntelligentCoolingCapable([MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientIntelligentCoolingType(out int outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientIsIntelligentCoolingAutoModeSupport([MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientSetCoolMode([MarshalAs(UnmanagedType.I1)] bool value);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientSetIntelligentCooling([MarshalAs(UnmanagedType.I1)] bool value);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientSetIntelligentCoolingAutoMode([MarshalAs(UnmanagedType.I1)] bool value);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetCoolMode([MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetIntelligentCooling([MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetIntelligentCoolingAutoMode([MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientIsAirplanePowerModeCapable([MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientIsAlwaysOnUsbCapable([MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientIsEasyResumeCapable([MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetChargeThreshold(int slotnum, [MarshalAs(UnmanagedType.I1)] out bool iscapable, [MarshalAs(UnmanagedType.I1)] out bool isenabled, out int startval, out int stopval);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetAirplanPowerMode([MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetAirplanPowerModeAutoDetection([MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetAlwaysOnUSBValue(out int outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetEasyResumeEnabled([MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetEasyResumeLockTimeout(out int outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientSetChargeThreshold(int slotnum, int startVal, int stopVal);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientSetAirplanePowerMode([MarshalAs(UnmanagedType.I1)] bool value);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientSetAirplanePowerModeAutoDetection([MarshalAs(UnmanagedType.I1)] bool value);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientSetAlwaysOnUSB(int value);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientSetEasyResumeEnabled([MarshalAs(UnmanagedType.I1)] bool isEnabled);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientSetEasyResumeLockTimeout(int timeout);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetFirmwareVersion(int slotnumber, SetStringValue outVal);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetFullChargeCapacity(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetDesignCapacity(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetDesignVoltage(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetSerialNumber(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetAcAdapterWattage(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetVoltage(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetCurrent(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetTemperature(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetCycleCount(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetRemainingPercentage(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetRemainingCapacity(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetRemainingTime(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetChargeCompletionTime(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetIsAcAttached(int battnum, [MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetIsOnLowerThreshold(int battnum, [MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetDeviceName(int battnum, SetStringValue outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetBarCodeNumber(int battnum, SetStringValue outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetManufacturerName(int battnum, SetStringValue outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetFirstUsedDate(int battnum, SetStringValue outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetLastConditionDate(int battnum, SetStringValue outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetManufactureDate(int battnum, SetStringValue outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetChargeStatus(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetDeviceChemistry(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetCondition(int battnum, out int outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetControllerType(int battnum, out int outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetHealthStatus(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetSpecificationInfo(int battnum, out int outVer, out int outRev, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetWarrantyInfo(int battnum, out int outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetSBSExData(int battnum, out int acSourceInfoRet, [MarshalAs(UnmanagedType.I1)] out bool isWarrantyValid, [MarshalAs(UnmanagedType.I1)] out bool isNonReplaceableBattery);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientUpdateSmartBatteryStatus(int batNum1Based);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientQueryGaugeResetCapability([MarshalAs(UnmanagedType.I1)] out bool outValue, int slotnum);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientStartBatteryGaugeReset(int battnum);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientStopBatteryGaugeReset(int battnum);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetReconditionState(out int recondBattery, out int recondStage, out int recondStageNum);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetResetResult(string barcode, out int errval, out uint tickhigh, out uint ticklow);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetResetStartTime(string barcode, out uint starthigh, out uint startlow);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetFCCValue(string barcode, out uint fcCbeforereset, out uint fcCafterreset, out uint desingCapa);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetTemporaryChargeMode(int battnum, [MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetDlsPiCapability(int battnum, [MarshalAs(UnmanagedType.I1)] out bool outValue);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientSetSmartCharge(int startval, int stopval);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetSmartCharge([MarshalAs(UnmanagedType.I1)] out bool iscapable, [MarshalAs(UnmanagedType.I1)] out bool isenabled, [MarshalAs(UnmanagedType.I1)] out bool isclipongoing, out int startval, out int stopval, out int starttimer, out int stoptimer);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientSetFlipToBoot([MarshalAs(UnmanagedType.I1)] bool value);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetFlipToBoot([MarshalAs(UnmanagedType.I1)] out bool iscapable, [MarshalAs(UnmanagedType.I1)] out bool isenabled);
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetBatteryEolPredictionTime(int battnum, out int outValue, [MarshalAs(UnmanagedType.I1)] out bool isCapable);
+
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientGetAcDischarge([MarshalAs(UnmanagedType.I1)] out bool iscapable, [MarshalAs(UnmanagedType.I1)] out bool isenabled);
+
+            [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+            internal static extern int ClientSetAcDischarge([MarshalAs(UnmanagedType.I1)] bool value);
+        }
+#pragma warning restore SYSLIB1054
+
+        public override int ClientInitialize()
+        {
+            return RPcClient64.NativeMethods.ClientInitialize();
+        }
+
+        public override int ClientIsApsInformationCapable(out bool apsAvaliable)
+        {
+            return RPcClient64.NativeMethods.ClientIsApsInformationCapable(out apsAvaliable);
+        }
+
+        public override int ClientIsCoolModeCapable(out bool coolModeAvailable)
+        {
+            return RPcClient64.NativeMethods.ClientIsCoolModeCapable(out coolModeAvailable);
+        }
+
+        public override int ClientIsIntelligentCoolingCapable(out bool inteliCoolAvailable)
+        {
+            return RPcClient64.NativeMethods.ClientIsIntelligentCoolingCapable(out inteliCoolAvailable);
+        }
+
+        public override int ClientIntelligentCoolingType(out int outValue)
+        {
+            return RPcClient64.NativeMethods.ClientIntelligentCoolingType(out outValue);
+        }
+
+        public override int ClientIsIntelligentCoolingAutoModeSupport(out bool outValue)
+        {
+            return RPcClient64.NativeMethods.ClientIsIntelligentCoolingAutoModeSupport(out outValue);
+        }
+
+        public override int ClientSetCoolMode(bool value)
+        {
+            return RPcClient64.NativeMethods.ClientSetCoolMode(value);
+        }
+
+        public override int ClientSetIntelligentCooling(bool value)
+        {
+            return RPcClient64.NativeMethods.ClientSetIntelligentCooling(value);
+        }
+
+        public override int ClientSetIntelligentCoolingAutoMode(bool value)
+        {
+            return RPcClient64.NativeMethods.ClientSetIntelligentCoolingAutoMode(value);
+        }
+
+        public override int ClientGetCoolMode(out bool outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetCoolMode(out outValue);
+        }
+
+        public override int ClientGetIntelligentCooling(out bool outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetIntelligentCooling(out outValue);
+        }
+
+        public override int ClientGetIntelligentCoolingAutoMode(out bool outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetIntelligentCoolingAutoMode(out outValue);
+        }
+
+        public override int ClientIsAirplanePowerModeCapable(out bool outValue)
+        {
+            return RPcClient64.NativeMethods.ClientIsAirplanePowerModeCapable(out outValue);
+        }
+
+        public override int ClientIsAlwaysOnUsbCapable(out bool outValue)
+        {
+            return RPcClient64.NativeMethods.ClientIsAlwaysOnUsbCapable(out outValue);
+        }
+
+        public override int ClientIsEasyResumeCapable(out bool outValue)
+        {
+            return RPcClient64.NativeMethods.ClientIsEasyResumeCapable(out outValue);
+        }
+
+        public override int ClientGetChargeThreshold(int slotnum, out bool iscapable, out bool isenabled, out int startval, out int stopval)
+        {
+            return RPcClient64.NativeMethods.ClientGetChargeThreshold(slotnum, out iscapable, out isenabled, out startval, out stopval);
+        }
+
+        public override int ClientGetAirplanPowerMode(out bool outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetAirplanPowerMode(out outValue);
+        }
+
+        public override int ClientGetAirplanPowerModeAutoDetection(out bool outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetAirplanPowerModeAutoDetection(out outValue);
+        }
+
+        public override int ClientGetAlwaysOnUSBValue(out int outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetAlwaysOnUSBValue(out outValue);
+        }
+
+        public override int ClientGetEasyResumeEnabled(out bool outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetEasyResumeEnabled(out outValue);
+        }
+
+        public override int ClientGetEasyResumeLockTimeout(out int outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetEasyResumeLockTimeout(out outValue);
+        }
+
+        public override int ClientSetChargeThreshold(int slotnum, int startVal, int stopVal)
+        {
+            return RPcClient64.NativeMethods.ClientSetChargeThreshold(slotnum, startVal, stopVal);
+        }
+
+        public override int ClientSetAirplanePowerMode(bool value)
+        {
+            return RPcClient64.NativeMethods.ClientSetAirplanePowerMode(value);
+        }
+
+        public override int ClientSetAirplanePowerModeAutoDetection(bool value)
+        {
+            return RPcClient64.NativeMethods.ClientSetAirplanePowerModeAutoDetection(value);
+        }
+
+        public override int ClientSetAlwaysOnUSB(int value)
+        {
+            return RPcClient64.NativeMethods.ClientSetAlwaysOnUSB(value);
+        }
+
+        public override int ClientSetEasyResumeEnabled(bool isEnabled)
+        {
+            return RPcClient64.NativeMethods.ClientSetEasyResumeEnabled(isEnabled);
+        }
+
+        public override int ClientSetEasyResumeLockTimeout(int timeout)
+        {
+            return RPcClient64.NativeMethods.ClientSetEasyResumeLockTimeout(timeout);
+        }
+
+        public override int ClientGetFirmwareVersion(int slotnumber, out string outVal)
+        {
+            string? outStr = string.Empty;
+            var outValue = RPcClient64.NativeMethods.ClientGetFirmwareVersion(slotnumber, (str) => 
+            {
+                outStr = str;
+            });
+            outVal = outStr;
+            return outValue;
+        }
+
+        public override int ClientGetFullChargeCapacity(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetFullChargeCapacity(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetDesignCapacity(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetDesignCapacity(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetDesignVoltage(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetDesignVoltage(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetSerialNumber(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetSerialNumber(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetAcAdapterWattage(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetAcAdapterWattage(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetVoltage(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetVoltage(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetCurrent(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetCurrent(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetTemperature(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetTemperature(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetCycleCount(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetCycleCount(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetRemainingPercentage(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetRemainingPercentage(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetRemainingCapacity(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetRemainingCapacity(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetRemainingTime(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetRemainingTime(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetChargeCompletionTime(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetChargeCompletionTime(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetIsAcAttached(int battnum, out bool outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetIsAcAttached(battnum, out outValue);
+        }
+
+        public override int ClientGetIsOnLowerThreshold(int battnum, out bool outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetIsOnLowerThreshold(battnum, out outValue);
+        }
+
+        public override int ClientGetDeviceName(int battnum, out string outValue, out bool isCapable)
+        {
+            string? outStr = string.Empty;
+            var outRet = RPcClient64.NativeMethods.ClientGetDeviceName(battnum, (str) => 
+            {
+                outStr = str;
+            }, out isCapable);
+            outValue = outStr;
+            return outRet;
+        }
+
+        public override int ClientGetBarCodeNumber(int battnum, out string outValue, out bool isCapable)
+        {
+            string? outStr = string.Empty;
+            var outRet = RPcClient64.NativeMethods.ClientGetBarCodeNumber(battnum, (str) =>
+            {
+                outStr = str;
+            }, out isCapable);
+            outValue = outStr;
+            return outRet;
+        }
+
+        public override int ClientGetManufacturerName(int battnum, out string outValue)
+        {
+            string? outStr = string.Empty;
+            var outRet = RPcClient64.NativeMethods.ClientGetManufacturerName(battnum, (str) =>
+            {
+                outStr = str;
+            });
+            outValue = outStr;
+            return outRet;
+        }
+
+        public override int ClientGetFirstUsedDate(int battnum, out string outValue, out bool isCapable)
+        {
+            string? outStr = string.Empty;
+            var outRet = RPcClient64.NativeMethods.ClientGetFirstUsedDate(battnum, (str) =>
+            {
+                outStr = str;
+            }, out isCapable);
+            outValue = outStr;
+            return outRet;
+        }
+
+        public override int ClientGetLastConditionDate(int battnum, out string outValue)
+        {
+            string? outStr = string.Empty;
+            var outRet = RPcClient64.NativeMethods.ClientGetLastConditionDate(battnum, (str) =>
+            {
+                outStr = str;
+            });
+            outValue = outStr;
+            return outRet;
+        }
+
+        public override int ClientGetManufactureDate(int battnum, out string outValue)
+        {
+            string? outStr = string.Empty;
+            var outRet = RPcClient64.NativeMethods.ClientGetManufactureDate(battnum, (str) =>
+            {
+                outStr = str;
+            });
+            outValue = outStr;
+            return outRet;
+        }
+
+        public override int ClientGetChargeStatus(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetChargeStatus(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetDeviceChemistry(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetDeviceChemistry(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetCondition(int battnum, out int outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetCondition(battnum, out outValue);
+        }
+
+        public override int ClientGetControllerType(int battnum, out int outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetControllerType(battnum, out outValue);
+        }
+
+        public override int ClientGetHealthStatus(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetHealthStatus(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetSpecificationInfo(int battnum, out int outVer, out int outRev, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetSpecificationInfo(battnum, out outVer, out outRev, out isCapable);
+        }
+
+        public override int ClientGetWarrantyInfo(int battnum, out int outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetWarrantyInfo(battnum, out outValue);
+        }
+
+        public override int ClientGetSbsExData(int battnum, out int acSourceInfoRet, out bool isWarrantyValid, out bool isNonReplaceableBattery)
+        {
+            return RPcClient64.NativeMethods.ClientGetSBSExData(battnum, out acSourceInfoRet, out isWarrantyValid, out isNonReplaceableBattery);
+        }
+
+        public override int UpdateSmartBatteryStatus(int batNum1Based)
+        {
+            return RPcClient64.NativeMethods.ClientUpdateSmartBatteryStatus(batNum1Based);
+        }
+
+        public override int ClientQueryGaugeResetCapability(out bool outValue, int slotnum)
+        {
+            return RPcClient64.NativeMethods.ClientQueryGaugeResetCapability(out outValue, slotnum);
+        }
+
+        public override int ClientStartBatteryGaugeReset(int battnum)
+        {
+            return RPcClient64.NativeMethods.ClientStartBatteryGaugeReset(battnum);
+        }
+
+        public override int ClientStopBatteryGaugeReset(int battnum)
+        {
+            return RPcClient64.NativeMethods.ClientStopBatteryGaugeReset(battnum);
+        }
+
+        public override int ClientGetReconditionState(out int recondBattery, out int recondStage, out int recondStageNum)
+        {
+            return RPcClient64.NativeMethods.ClientGetReconditionState(out recondBattery, out recondStage, out recondStageNum);
+        }
+
+        public override int ClientGetResetResult(string barcode, out int errval, out uint tickhigh, out uint ticklow)
+        {
+           return RPcClient64.NativeMethods.ClientGetResetResult(barcode, out errval, out tickhigh, out ticklow);
+        }
+
+        public override int ClientGetResetStartTime(string barcode, out uint starthigh, out uint startlow)
+        {
+            return RPcClient64.NativeMethods.ClientGetResetStartTime(barcode, out starthigh, out startlow);
+        }
+
+        public override int ClientGetFccValue(string barcode, out uint fcCbeforereset, out uint fcCafterreset, out uint desingCapa)
+        {
+            return RPcClient64.NativeMethods.ClientGetFCCValue(barcode, out fcCbeforereset, out fcCafterreset, out desingCapa);
+
+        }
+
+        public override int ClientGetTemporaryChargeMode(int battnum, out bool outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetTemporaryChargeMode(battnum, out outValue);
+        }
+
+        public override int ClientGetDlsPiCapability(int battnum, out bool outValue)
+        {
+            return RPcClient64.NativeMethods.ClientGetDlsPiCapability(battnum, out outValue);
+        }
+
+        public override int ClientSetSmartCharge(int startval, int stopval)
+        {
+            return RPcClient64.NativeMethods.ClientSetSmartCharge(startval, stopval);
+        }
+
+        public override int ClientGetSmartCharge(out bool iscapable, out bool isenabled, out bool isclipongoing, out int startval, out int stopval, out int starttimer, out int stoptimer)
+        {
+            return RPcClient64.NativeMethods.ClientGetSmartCharge(out iscapable, out isenabled, out isclipongoing, out startval, out stopval, out starttimer, out stoptimer);
+        }
+
+        public override int ClientSetFlipToBoot(bool isEnabled)
+        {
+            return RPcClient64.NativeMethods.ClientSetFlipToBoot(isEnabled);
+        }
+
+        public override int ClientGetFlipToBoot(out bool iscapable, out bool isenabled)
+        {
+            return RPcClient64.NativeMethods.ClientGetFlipToBoot(out iscapable, out isenabled);
+        }
+
+        public override int ClientGetBatteryEolPredictionTime(int battnum, out int outValue, out bool isCapable)
+        {
+            return RPcClient64.NativeMethods.ClientGetBatteryEolPredictionTime(battnum, out outValue, out isCapable);
+        }
+
+        public override int ClientGetAcDischarge(out bool iscapable, out bool isenabled)
+        {
+            return RPcClient64.NativeMethods.ClientGetAcDischarge(out iscapable, out isenabled);
+        }
+
+        public override int ClientSetAcDischarge(bool isEnabled)
+        {
+            return RPcClient64.NativeMethods.ClientSetAcDischarge(isEnabled);
+        }
+    }
+}
