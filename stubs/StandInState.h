@@ -128,9 +128,10 @@ static int get(const char *key, const char *fmt, ...)
         }
         if (*fmt == 's') {
             char16_t value[sizeof e->value];
-            to_utf16(v, value, sizeof value / sizeof *value);
-            if (e)
+            if (e) {
+                to_utf16(v, value, sizeof value / sizeof *value);
                 ((SetStringValue)out)(value);
+            }
             continue;
         }
         if (*fmt == 'u')
