@@ -97,7 +97,8 @@ API int ClientGetSBSExData(int battnum, int *acSourceInfoRet, BOOL1 *isWarrantyV
     return get(battery_key("SBSExData", battnum), "ibb", acSourceInfoRet, isWarrantyValid, isNonReplaceableBattery);
 }
 
-/* A refresh from the device: battery N's keys read afresh from the state file. */
+/* A refresh from the device: battery N's keys read afresh from the state file, less the slot's
+ * charge threshold, a setting that the refresh must not undo. */
 API int ClientUpdateSmartBatteryStatus(int batNum1Based)
 {
     static struct entry file[MAX_KEYS];
@@ -107,7 +108,8 @@ API int ClientUpdateSmartBatteryStatus(int batNum1Based)
     for (int i = 0; i < n; i++) {
         size_t length = strlen(file[i].key);
         struct entry *e;
-        if (length <= suffix_length || strcmp(file[i].key + length - suffix_length, suffix))
+        if (length <= suffix_length || strcmp(file[i].key + length - suffix_length, suffix)
+            || !strncmp(file[i].key, "ChargeThreshold.", 16))
             continue;
         if (!(e = find(table, count, file[i].key)) && count < MAX_KEYS)
             e = &table[count++];

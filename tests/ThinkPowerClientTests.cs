@@ -214,14 +214,14 @@ namespace RpcClients.Tests
         }
 
         [Fact]
-        public void UpdateSmartBatteryStatusRefreshesOnlyThatBattery()
+        public void UpdateSmartBatteryStatusKeepsWhatWasSet()
         {
             client.ClientSetChargeThreshold(1, 50, 90);
             client.ClientSetCoolMode(true);
             Assert.Equal(0, client.UpdateSmartBatteryStatus(1));
             client.ClientGetChargeThreshold(1, out _, out _, out int start, out int stop);
             client.ClientGetCoolMode(out bool coolMode);
-            Assert.Equal((40, 80, true), (start, stop, coolMode));
+            Assert.Equal((50, 90, true), (start, stop, coolMode));
         }
     }
 }
