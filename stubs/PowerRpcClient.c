@@ -1,6 +1,6 @@
 /* STAND-IN, not the real thing: PowerRpcClient.dll, the native client of the laptop's power
  * service, which drives its firmware and battery. Written from the NativeMethods declarations of
- * src/Common/RPcClientNet6.cs; every value comes from the state table of StandInState.h. */
+ * src/ThinkPowerClient/RPcClientNet6.cs; every value comes from the state table of StandInState.h. */
 #include "StandInState.h"
 
 /* The key of a per-battery call: name.N */
