@@ -163,415 +163,415 @@ namespace ThinkPowerClient
 
         public override int ClientInitialize()
         {
-            return RPcClient64.NativeMethods.ClientInitialize();
+            return NativeMethods.ClientInitialize();
         }
 
         public override int ClientIsApsInformationCapable(out bool apsAvaliable)
         {
-            return RPcClient64.NativeMethods.ClientIsApsInformationCapable(out apsAvaliable);
+            return NativeMethods.ClientIsApsInformationCapable(out apsAvaliable);
         }
 
         public override int ClientIsCoolModeCapable(out bool coolModeAvailable)
         {
-            return RPcClient64.NativeMethods.ClientIsCoolModeCapable(out coolModeAvailable);
+            return NativeMethods.ClientIsCoolModeCapable(out coolModeAvailable);
         }
 
         public override int ClientIsIntelligentCoolingCapable(out bool inteliCoolAvailable)
         {
-            return RPcClient64.NativeMethods.ClientIsIntelligentCoolingCapable(out inteliCoolAvailable);
+            return NativeMethods.ClientIsIntelligentCoolingCapable(out inteliCoolAvailable);
         }
 
         public override int ClientIntelligentCoolingType(out int outValue)
         {
-            return RPcClient64.NativeMethods.ClientIntelligentCoolingType(out outValue);
+            return NativeMethods.ClientIntelligentCoolingType(out outValue);
         }
 
         public override int ClientIsIntelligentCoolingAutoModeSupport(out bool outValue)
         {
-            return RPcClient64.NativeMethods.ClientIsIntelligentCoolingAutoModeSupport(out outValue);
+            return NativeMethods.ClientIsIntelligentCoolingAutoModeSupport(out outValue);
         }
 
         public override int ClientSetCoolMode(bool value)
         {
-            return RPcClient64.NativeMethods.ClientSetCoolMode(value);
+            return NativeMethods.ClientSetCoolMode(value);
         }
 
         public override int ClientSetIntelligentCooling(bool value)
         {
-            return RPcClient64.NativeMethods.ClientSetIntelligentCooling(value);
+            return NativeMethods.ClientSetIntelligentCooling(value);
         }
 
         public override int ClientSetIntelligentCoolingAutoMode(bool value)
         {
-            return RPcClient64.NativeMethods.ClientSetIntelligentCoolingAutoMode(value);
+            return NativeMethods.ClientSetIntelligentCoolingAutoMode(value);
         }
 
         public override int ClientGetCoolMode(out bool outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetCoolMode(out outValue);
+            return NativeMethods.ClientGetCoolMode(out outValue);
         }
 
         public override int ClientGetIntelligentCooling(out bool outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetIntelligentCooling(out outValue);
+            return NativeMethods.ClientGetIntelligentCooling(out outValue);
         }
 
         public override int ClientGetIntelligentCoolingAutoMode(out bool outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetIntelligentCoolingAutoMode(out outValue);
+            return NativeMethods.ClientGetIntelligentCoolingAutoMode(out outValue);
         }
 
         public override int ClientIsAirplanePowerModeCapable(out bool outValue)
         {
-            return RPcClient64.NativeMethods.ClientIsAirplanePowerModeCapable(out outValue);
+            return NativeMethods.ClientIsAirplanePowerModeCapable(out outValue);
         }
 
         public override int ClientIsAlwaysOnUsbCapable(out bool outValue)
         {
-            return RPcClient64.NativeMethods.ClientIsAlwaysOnUsbCapable(out outValue);
+            return NativeMethods.ClientIsAlwaysOnUsbCapable(out outValue);
         }
 
         public override int ClientIsEasyResumeCapable(out bool outValue)
         {
-            return RPcClient64.NativeMethods.ClientIsEasyResumeCapable(out outValue);
+            return NativeMethods.ClientIsEasyResumeCapable(out outValue);
         }
 
         public override int ClientGetChargeThreshold(int slotnum, out bool iscapable, out bool isenabled, out int startval, out int stopval)
         {
-            return RPcClient64.NativeMethods.ClientGetChargeThreshold(slotnum, out iscapable, out isenabled, out startval, out stopval);
+            return NativeMethods.ClientGetChargeThreshold(slotnum, out iscapable, out isenabled, out startval, out stopval);
         }
 
         public override int ClientGetAirplanPowerMode(out bool outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetAirplanPowerMode(out outValue);
+            return NativeMethods.ClientGetAirplanPowerMode(out outValue);
         }
 
         public override int ClientGetAirplanPowerModeAutoDetection(out bool outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetAirplanPowerModeAutoDetection(out outValue);
+            return NativeMethods.ClientGetAirplanPowerModeAutoDetection(out outValue);
         }
 
         public override int ClientGetAlwaysOnUSBValue(out int outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetAlwaysOnUSBValue(out outValue);
+            return NativeMethods.ClientGetAlwaysOnUSBValue(out outValue);
         }
 
         public override int ClientGetEasyResumeEnabled(out bool outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetEasyResumeEnabled(out outValue);
+            return NativeMethods.ClientGetEasyResumeEnabled(out outValue);
         }
 
         public override int ClientGetEasyResumeLockTimeout(out int outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetEasyResumeLockTimeout(out outValue);
+            return NativeMethods.ClientGetEasyResumeLockTimeout(out outValue);
         }
 
         public override int ClientSetChargeThreshold(int slotnum, int startVal, int stopVal)
         {
-            return RPcClient64.NativeMethods.ClientSetChargeThreshold(slotnum, startVal, stopVal);
+            return NativeMethods.ClientSetChargeThreshold(slotnum, startVal, stopVal);
         }
 
         public override int ClientSetAirplanePowerMode(bool value)
         {
-            return RPcClient64.NativeMethods.ClientSetAirplanePowerMode(value);
+            return NativeMethods.ClientSetAirplanePowerMode(value);
         }
 
         public override int ClientSetAirplanePowerModeAutoDetection(bool value)
         {
-            return RPcClient64.NativeMethods.ClientSetAirplanePowerModeAutoDetection(value);
+            return NativeMethods.ClientSetAirplanePowerModeAutoDetection(value);
         }
 
         public override int ClientSetAlwaysOnUSB(int value)
         {
-            return RPcClient64.NativeMethods.ClientSetAlwaysOnUSB(value);
+            return NativeMethods.ClientSetAlwaysOnUSB(value);
         }
 
         public override int ClientSetEasyResumeEnabled(bool isEnabled)
         {
-            return RPcClient64.NativeMethods.ClientSetEasyResumeEnabled(isEnabled);
+            return NativeMethods.ClientSetEasyResumeEnabled(isEnabled);
         }
 
         public override int ClientSetEasyResumeLockTimeout(int timeout)
         {
-            return RPcClient64.NativeMethods.ClientSetEasyResumeLockTimeout(timeout);
+            return NativeMethods.ClientSetEasyResumeLockTimeout(timeout);
         }
 
         public override int ClientGetFirmwareVersion(int slotnumber, out string outVal)
         {
-            string? outStr = string.Empty;
-            var outValue = RPcClient64.NativeMethods.ClientGetFirmwareVersion(slotnumber, (str) => 
+            string outStr = string.Empty;
+            var ret = NativeMethods.ClientGetFirmwareVersion(slotnumber, (str) => 
             {
                 outStr = str;
             });
             outVal = outStr;
-            return outValue;
+            return ret;
         }
 
         public override int ClientGetFullChargeCapacity(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetFullChargeCapacity(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetFullChargeCapacity(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetDesignCapacity(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetDesignCapacity(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetDesignCapacity(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetDesignVoltage(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetDesignVoltage(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetDesignVoltage(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetSerialNumber(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetSerialNumber(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetSerialNumber(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetAcAdapterWattage(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetAcAdapterWattage(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetAcAdapterWattage(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetVoltage(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetVoltage(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetVoltage(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetCurrent(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetCurrent(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetCurrent(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetTemperature(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetTemperature(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetTemperature(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetCycleCount(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetCycleCount(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetCycleCount(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetRemainingPercentage(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetRemainingPercentage(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetRemainingPercentage(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetRemainingCapacity(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetRemainingCapacity(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetRemainingCapacity(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetRemainingTime(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetRemainingTime(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetRemainingTime(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetChargeCompletionTime(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetChargeCompletionTime(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetChargeCompletionTime(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetIsAcAttached(int battnum, out bool outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetIsAcAttached(battnum, out outValue);
+            return NativeMethods.ClientGetIsAcAttached(battnum, out outValue);
         }
 
         public override int ClientGetIsOnLowerThreshold(int battnum, out bool outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetIsOnLowerThreshold(battnum, out outValue);
+            return NativeMethods.ClientGetIsOnLowerThreshold(battnum, out outValue);
         }
 
         public override int ClientGetDeviceName(int battnum, out string outValue, out bool isCapable)
         {
-            string? outStr = string.Empty;
-            var outRet = RPcClient64.NativeMethods.ClientGetDeviceName(battnum, (str) => 
+            string outStr = string.Empty;
+            var ret = NativeMethods.ClientGetDeviceName(battnum, (str) => 
             {
                 outStr = str;
             }, out isCapable);
             outValue = outStr;
-            return outRet;
+            return ret;
         }
 
         public override int ClientGetBarCodeNumber(int battnum, out string outValue, out bool isCapable)
         {
-            string? outStr = string.Empty;
-            var outRet = RPcClient64.NativeMethods.ClientGetBarCodeNumber(battnum, (str) =>
+            string outStr = string.Empty;
+            var ret = NativeMethods.ClientGetBarCodeNumber(battnum, (str) =>
             {
                 outStr = str;
             }, out isCapable);
             outValue = outStr;
-            return outRet;
+            return ret;
         }
 
         public override int ClientGetManufacturerName(int battnum, out string outValue)
         {
-            string? outStr = string.Empty;
-            var outRet = RPcClient64.NativeMethods.ClientGetManufacturerName(battnum, (str) =>
+            string outStr = string.Empty;
+            var ret = NativeMethods.ClientGetManufacturerName(battnum, (str) =>
             {
                 outStr = str;
             });
             outValue = outStr;
-            return outRet;
+            return ret;
         }
 
         public override int ClientGetFirstUsedDate(int battnum, out string outValue, out bool isCapable)
         {
-            string? outStr = string.Empty;
-            var outRet = RPcClient64.NativeMethods.ClientGetFirstUsedDate(battnum, (str) =>
+            string outStr = string.Empty;
+            var ret = NativeMethods.ClientGetFirstUsedDate(battnum, (str) =>
             {
                 outStr = str;
             }, out isCapable);
             outValue = outStr;
-            return outRet;
+            return ret;
         }
 
         public override int ClientGetLastConditionDate(int battnum, out string outValue)
         {
-            string? outStr = string.Empty;
-            var outRet = RPcClient64.NativeMethods.ClientGetLastConditionDate(battnum, (str) =>
+            string outStr = string.Empty;
+            var ret = NativeMethods.ClientGetLastConditionDate(battnum, (str) =>
             {
                 outStr = str;
             });
             outValue = outStr;
-            return outRet;
+            return ret;
         }
 
         public override int ClientGetManufactureDate(int battnum, out string outValue)
         {
-            string? outStr = string.Empty;
-            var outRet = RPcClient64.NativeMethods.ClientGetManufactureDate(battnum, (str) =>
+            string outStr = string.Empty;
+            var ret = NativeMethods.ClientGetManufactureDate(battnum, (str) =>
             {
                 outStr = str;
             });
             outValue = outStr;
-            return outRet;
+            return ret;
         }
 
         public override int ClientGetChargeStatus(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetChargeStatus(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetChargeStatus(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetDeviceChemistry(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetDeviceChemistry(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetDeviceChemistry(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetCondition(int battnum, out int outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetCondition(battnum, out outValue);
+            return NativeMethods.ClientGetCondition(battnum, out outValue);
         }
 
         public override int ClientGetControllerType(int battnum, out int outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetControllerType(battnum, out outValue);
+            return NativeMethods.ClientGetControllerType(battnum, out outValue);
         }
 
         public override int ClientGetHealthStatus(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetHealthStatus(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetHealthStatus(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetSpecificationInfo(int battnum, out int outVer, out int outRev, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetSpecificationInfo(battnum, out outVer, out outRev, out isCapable);
+            return NativeMethods.ClientGetSpecificationInfo(battnum, out outVer, out outRev, out isCapable);
         }
 
         public override int ClientGetWarrantyInfo(int battnum, out int outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetWarrantyInfo(battnum, out outValue);
+            return NativeMethods.ClientGetWarrantyInfo(battnum, out outValue);
         }
 
         public override int ClientGetSbsExData(int battnum, out int acSourceInfoRet, out bool isWarrantyValid, out bool isNonReplaceableBattery)
         {
-            return RPcClient64.NativeMethods.ClientGetSBSExData(battnum, out acSourceInfoRet, out isWarrantyValid, out isNonReplaceableBattery);
+            return NativeMethods.ClientGetSBSExData(battnum, out acSourceInfoRet, out isWarrantyValid, out isNonReplaceableBattery);
         }
 
         public override int UpdateSmartBatteryStatus(int batNum1Based)
         {
-            return RPcClient64.NativeMethods.ClientUpdateSmartBatteryStatus(batNum1Based);
+            return NativeMethods.ClientUpdateSmartBatteryStatus(batNum1Based);
         }
 
         public override int ClientQueryGaugeResetCapability(out bool outValue, int slotnum)
         {
-            return RPcClient64.NativeMethods.ClientQueryGaugeResetCapability(out outValue, slotnum);
+            return NativeMethods.ClientQueryGaugeResetCapability(out outValue, slotnum);
         }
 
         public override int ClientStartBatteryGaugeReset(int battnum)
         {
-            return RPcClient64.NativeMethods.ClientStartBatteryGaugeReset(battnum);
+            return NativeMethods.ClientStartBatteryGaugeReset(battnum);
         }
 
         public override int ClientStopBatteryGaugeReset(int battnum)
         {
-            return RPcClient64.NativeMethods.ClientStopBatteryGaugeReset(battnum);
+            return NativeMethods.ClientStopBatteryGaugeReset(battnum);
         }
 
         public override int ClientGetReconditionState(out int recondBattery, out int recondStage, out int recondStageNum)
         {
-            return RPcClient64.NativeMethods.ClientGetReconditionState(out recondBattery, out recondStage, out recondStageNum);
+            return NativeMethods.ClientGetReconditionState(out recondBattery, out recondStage, out recondStageNum);
         }
 
         public override int ClientGetResetResult(string barcode, out int errval, out uint tickhigh, out uint ticklow)
         {
-           return RPcClient64.NativeMethods.ClientGetResetResult(barcode, out errval, out tickhigh, out ticklow);
+           return NativeMethods.ClientGetResetResult(barcode, out errval, out tickhigh, out ticklow);
         }
 
         public override int ClientGetResetStartTime(string barcode, out uint starthigh, out uint startlow)
         {
-            return RPcClient64.NativeMethods.ClientGetResetStartTime(barcode, out starthigh, out startlow);
+            return NativeMethods.ClientGetResetStartTime(barcode, out starthigh, out startlow);
         }
 
         public override int ClientGetFccValue(string barcode, out uint fcCbeforereset, out uint fcCafterreset, out uint desingCapa)
         {
-            return RPcClient64.NativeMethods.ClientGetFCCValue(barcode, out fcCbeforereset, out fcCafterreset, out desingCapa);
+            return NativeMethods.ClientGetFCCValue(barcode, out fcCbeforereset, out fcCafterreset, out desingCapa);
 
         }
 
         public override int ClientGetTemporaryChargeMode(int battnum, out bool outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetTemporaryChargeMode(battnum, out outValue);
+            return NativeMethods.ClientGetTemporaryChargeMode(battnum, out outValue);
         }
 
         public override int ClientGetDlsPiCapability(int battnum, out bool outValue)
         {
-            return RPcClient64.NativeMethods.ClientGetDlsPiCapability(battnum, out outValue);
+            return NativeMethods.ClientGetDlsPiCapability(battnum, out outValue);
         }
 
         public override int ClientSetSmartCharge(int startval, int stopval)
         {
-            return RPcClient64.NativeMethods.ClientSetSmartCharge(startval, stopval);
+            return NativeMethods.ClientSetSmartCharge(startval, stopval);
         }
 
         public override int ClientGetSmartCharge(out bool iscapable, out bool isenabled, out bool isclipongoing, out int startval, out int stopval, out int starttimer, out int stoptimer)
         {
-            return RPcClient64.NativeMethods.ClientGetSmartCharge(out iscapable, out isenabled, out isclipongoing, out startval, out stopval, out starttimer, out stoptimer);
+            return NativeMethods.ClientGetSmartCharge(out iscapable, out isenabled, out isclipongoing, out startval, out stopval, out starttimer, out stoptimer);
         }
 
         public override int ClientSetFlipToBoot(bool isEnabled)
         {
-            return RPcClient64.NativeMethods.ClientSetFlipToBoot(isEnabled);
+            return NativeMethods.ClientSetFlipToBoot(isEnabled);
         }
 
         public override int ClientGetFlipToBoot(out bool iscapable, out bool isenabled)
         {
-            return RPcClient64.NativeMethods.ClientGetFlipToBoot(out iscapable, out isenabled);
+            return NativeMethods.ClientGetFlipToBoot(out iscapable, out isenabled);
         }
 
         public override int ClientGetBatteryEolPredictionTime(int battnum, out int outValue, out bool isCapable)
         {
-            return RPcClient64.NativeMethods.ClientGetBatteryEolPredictionTime(battnum, out outValue, out isCapable);
+            return NativeMethods.ClientGetBatteryEolPredictionTime(battnum, out outValue, out isCapable);
         }
 
         public override int ClientGetAcDischarge(out bool iscapable, out bool isenabled)
         {
-            return RPcClient64.NativeMethods.ClientGetAcDischarge(out iscapable, out isenabled);
+            return NativeMethods.ClientGetAcDischarge(out iscapable, out isenabled);
         }
 
         public override int ClientSetAcDischarge(bool isEnabled)
         {
-            return RPcClient64.NativeMethods.ClientSetAcDischarge(isEnabled);
+            return NativeMethods.ClientSetAcDischarge(isEnabled);
         }
     }
 }
