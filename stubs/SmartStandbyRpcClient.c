@@ -13,8 +13,8 @@ API int ClientSetActiveStartEnd(const char16_t *beginEnd) { return set("ActiveSt
 API int ClientGetSmartStandbyEnabled(BOOL1 *enabled) { return get("SmartStandbyEnabled", "b", enabled); }
 API int ClientGetDaysOfWeekOff(int *daysOfWeek) { return get("DaysOfWeekOff", "i", daysOfWeek); }
 API int ClientGetActiveStartEnd(SetStringValue resultCallback) { return get("ActiveStartEnd", "s", resultCallback); }
-API int ClientIsAutonomic(BOOL1 *autoNoMic) { return get("IsAutonomic", "b", autoNoMic); }
-API int ClientSetAutonomic(BOOL1 autoNoMic) { return set("IsAutonomic", "b", autoNoMic); }
+API int ClientIsAutonomic(BOOL1 *autonomic) { return get("IsAutonomic", "b", autonomic); }
+API int ClientSetAutonomic(BOOL1 autonomic) { return set("IsAutonomic", "b", autonomic); }
 API int ClientIsPresenceDataSufficient(BOOL1 *isSufficient) { return get("IsPresenceDataSufficient", "b", isSufficient); }
 API int ClientGetUserPresenceIntervals(SetStringValue resultCallback) { return get("UserPresenceIntervals", "s", resultCallback); }
 API int ClientGetActiveHours(SetStringValue resultCallback) { return get("ActiveHours", "s", resultCallback); }

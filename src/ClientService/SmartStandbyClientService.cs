@@ -81,13 +81,13 @@ namespace SmartStandbyClient
         /// Get if the feature is auto or not
         /// </summary>
         /// <returns>HRESULT</returns>
-        public int ClientIsAutonomic(out bool autoNoMic) => ActualClient.ClientIsAutonomic(out autoNoMic);
+        public int ClientIsAutonomic(out bool autonomic) => ActualClient.ClientIsAutonomic(out autonomic);
 
         /// <summary>
         /// Set if feature is automatically enabled or not. If set to true, non-configurable options always win in decisioning
         /// </summary>
         /// <returns>HRESULT</returns>
-        public int ClientSetAutonomic(bool autoNoMic) => ActualClient.ClientSetAutonomic(autoNoMic);
+        public int ClientSetAutonomic(bool autonomic) => ActualClient.ClientSetAutonomic(autonomic);
 
         /// <summary>
         /// Is there  enough presence data for an accurate suggestion
@@ -126,8 +126,8 @@ namespace SmartStandbyClient
         public abstract int ClientGetSmartStandbyEnabled(out bool enabled);
         public abstract int ClientGetDaysOfWeekOff(out int daysOfWeek);
         public abstract int ClientGetActiveStartEnd(out string startEnd);
-        public abstract int ClientIsAutonomic(out bool autoNoMic);
-        public abstract int ClientSetAutonomic(bool autoNoMic);
+        public abstract int ClientIsAutonomic(out bool autonomic);
+        public abstract int ClientSetAutonomic(bool autonomic);
         public abstract int ClientIsPresenceDataSufficient(out bool isSufficient);
         public abstract int ClientGetUserPresenceIntervals(out string intervals);
         public abstract int ClientGetActiveHours(out string activeHours);
@@ -160,8 +160,8 @@ namespace SmartStandbyClient
             return result;
         }
 
-        public override int ClientIsAutonomic(out bool autoNoMic) => NativeMethods.ClientIsAutonomic(out autoNoMic);
-        public override int ClientSetAutonomic(bool autoNoMic) => NativeMethods.ClientSetAutonomic(autoNoMic);
+        public override int ClientIsAutonomic(out bool autonomic) => NativeMethods.ClientIsAutonomic(out autonomic);
+        public override int ClientSetAutonomic(bool autonomic) => NativeMethods.ClientSetAutonomic(autonomic);
         public override int ClientIsPresenceDataSufficient(out bool isSufficient) => NativeMethods.ClientIsPresenceDataSufficient(out isSufficient);
 
         public override int ClientGetUserPresenceIntervals(out string intervals)
@@ -214,10 +214,10 @@ namespace SmartStandbyClient
             internal static extern int ClientGetActiveStartEnd(SetStringValue resultCallback);
 
             [DllImport(NativeDllName, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-            internal static extern int ClientIsAutonomic([MarshalAs(UnmanagedType.I1)] out bool autoNoMic);
+            internal static extern int ClientIsAutonomic([MarshalAs(UnmanagedType.I1)] out bool autonomic);
 
             [DllImport(NativeDllName, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-            internal static extern int ClientSetAutonomic([MarshalAs(UnmanagedType.I1)] bool autoNoMic);
+            internal static extern int ClientSetAutonomic([MarshalAs(UnmanagedType.I1)] bool autonomic);
 
             [DllImport(NativeDllName, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
             internal static extern int ClientIsPresenceDataSufficient([MarshalAs(UnmanagedType.I1)] out bool isSufficient);
@@ -256,8 +256,8 @@ namespace SmartStandbyClient
             return result;
         }
 
-        public override int ClientIsAutonomic(out bool autoNoMic) => NativeMethods.ClientIsAutonomic(out autoNoMic);
-        public override int ClientSetAutonomic(bool autoNoMic) => NativeMethods.ClientSetAutonomic(autoNoMic);
+        public override int ClientIsAutonomic(out bool autonomic) => NativeMethods.ClientIsAutonomic(out autonomic);
+        public override int ClientSetAutonomic(bool autonomic) => NativeMethods.ClientSetAutonomic(autonomic);
         public override int ClientIsPresenceDataSufficient(out bool isSufficient) => NativeMethods.ClientIsPresenceDataSufficient(out isSufficient);
 
         public override int ClientGetUserPresenceIntervals(out string intervals)
@@ -310,10 +310,10 @@ namespace SmartStandbyClient
             internal static extern int ClientGetActiveStartEnd(SetStringValue resultCallback);
 
             [DllImport(NativeDllName, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-            internal static extern int ClientIsAutonomic([MarshalAs(UnmanagedType.I1)] out bool autoNoMic);
+            internal static extern int ClientIsAutonomic([MarshalAs(UnmanagedType.I1)] out bool autonomic);
 
             [DllImport(NativeDllName, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-            internal static extern int ClientSetAutonomic([MarshalAs(UnmanagedType.I1)] bool autoNoMic);
+            internal static extern int ClientSetAutonomic([MarshalAs(UnmanagedType.I1)] bool autonomic);
 
             [DllImport(NativeDllName, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
             internal static extern int ClientIsPresenceDataSufficient([MarshalAs(UnmanagedType.I1)] out bool isSufficient);
@@ -352,8 +352,8 @@ namespace SmartStandbyClient
             return result;
         }
 
-        public override int ClientIsAutonomic(out bool autoNoMic) => NativeMethods.ClientIsAutonomic(out autoNoMic);
-        public override int ClientSetAutonomic(bool autoNoMic) => NativeMethods.ClientSetAutonomic(autoNoMic);
+        public override int ClientIsAutonomic(out bool autonomic) => NativeMethods.ClientIsAutonomic(out autonomic);
+        public override int ClientSetAutonomic(bool autonomic) => NativeMethods.ClientSetAutonomic(autonomic);
         public override int ClientIsPresenceDataSufficient(out bool isSufficient) => NativeMethods.ClientIsPresenceDataSufficient(out isSufficient);
 
         public override int ClientGetUserPresenceIntervals(out string intervals)
@@ -406,10 +406,10 @@ namespace SmartStandbyClient
             internal static extern int ClientGetActiveStartEnd(SetStringValue resultCallback);
 
             [DllImport(NativeDllName, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-            internal static extern int ClientIsAutonomic([MarshalAs(UnmanagedType.I1)] out bool autoNoMic);
+            internal static extern int ClientIsAutonomic([MarshalAs(UnmanagedType.I1)] out bool autonomic);
 
             [DllImport(NativeDllName, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-            internal static extern int ClientSetAutonomic([MarshalAs(UnmanagedType.I1)] bool autoNoMic);
+            internal static extern int ClientSetAutonomic([MarshalAs(UnmanagedType.I1)] bool autonomic);
 
             [DllImport(NativeDllName, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
             internal static extern int ClientIsPresenceDataSufficient([MarshalAs(UnmanagedType.I1)] out bool isSufficient);
