@@ -159,9 +159,9 @@ API int ClientGetResetStartTime(const char16_t *barcode, unsigned *starthigh, un
 {
     return get(barcode_key("ResetStartTime", barcode), "uu", starthigh, startlow);
 }
-API int ClientGetFCCValue(const char16_t *barcode, unsigned *fcCbeforereset, unsigned *fcCafterreset, unsigned *desingCapa)
+API int ClientGetFCCValue(const char16_t *barcode, unsigned *fccBeforeReset, unsigned *fccAfterReset, unsigned *designCapacity)
 {
-    return get(barcode_key("FCCValue", barcode), "uuu", fcCbeforereset, fcCafterreset, desingCapa);
+    return get(barcode_key("FCCValue", barcode), "uuu", fccBeforeReset, fccAfterReset, designCapacity);
 }
 
 API int ClientGetTemporaryChargeMode(int battnum, BOOL1 *outValue) { return get(battery_key("TemporaryChargeMode", battnum), "b", outValue); }

@@ -9,8 +9,8 @@ namespace ThinkPowerClient
         public override Int32 ClientInitialize()
             => NativeMethods.ClientInitialize();
 
-        public override Int32 ClientIsApsInformationCapable(out bool apsAvaliable) 
-            => NativeMethods.ClientIsApsInformationCapable(out apsAvaliable);
+        public override Int32 ClientIsApsInformationCapable(out bool apsAvailable) 
+            => NativeMethods.ClientIsApsInformationCapable(out apsAvailable);
 
         public override Int32 ClientIsCoolModeCapable(out Boolean coolModeAvailable) 
             => NativeMethods.ClientIsCoolModeCapable(out coolModeAvailable);
@@ -225,8 +225,8 @@ namespace ThinkPowerClient
         public override Int32 ClientGetResetStartTime(string barcode, out UInt32 starthigh, out UInt32 startlow)
             => NativeMethods.ClientGetResetStartTime(barcode, out starthigh, out startlow);
 
-        public override Int32 ClientGetFccValue(string barcode, out UInt32 fcCbeforereset, out UInt32 fcCafterreset, out UInt32 desingCapa)
-            => NativeMethods.ClientGetFCCValue(barcode, out fcCbeforereset, out fcCafterreset, out desingCapa);
+        public override Int32 ClientGetFccValue(string barcode, out UInt32 fccBeforeReset, out UInt32 fccAfterReset, out UInt32 designCapacity)
+            => NativeMethods.ClientGetFCCValue(barcode, out fccBeforeReset, out fccAfterReset, out designCapacity);
 
         public override Int32 ClientGetTemporaryChargeMode(Int32 battnum, out Boolean outValue)
             => NativeMethods.ClientGetTemporaryChargeMode(battnum, out outValue);
@@ -451,7 +451,7 @@ namespace ThinkPowerClient
             [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
             internal static extern Int32 ClientGetResetStartTime(string barcode, out UInt32 starthigh, out UInt32 startlow);
             [DllImport(NativeDllName, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-            internal static extern Int32 ClientGetFCCValue(string barcode, out UInt32 fcCbeforereset, out UInt32 fcCafterreset, out UInt32 desingCapa);
+            internal static extern Int32 ClientGetFCCValue(string barcode, out UInt32 fccBeforeReset, out UInt32 fccAfterReset, out UInt32 designCapacity);
 
             [DllImport(NativeDllName, CallingConvention = CallingConvention.Cdecl)]
             internal static extern Int32 ClientGetTemporaryChargeMode(Int32 battnum, [MarshalAs(UnmanagedType.I1)]out Boolean outValue);

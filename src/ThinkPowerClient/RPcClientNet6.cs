@@ -207,7 +207,7 @@ namespace ThinkPowerClient
             internal static extern int ClientGetResetStartTime(string barcode, out uint starthigh, out uint startlow);
 
             [DllImport(NativeDllName, EntryPoint = "ClientGetFCCValue", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-            internal static extern int ClientGetFCCValue(string barcode, out uint fcCbeforereset, out uint fcCafterreset, out uint desingCapa);
+            internal static extern int ClientGetFCCValue(string barcode, out uint fccBeforeReset, out uint fccAfterReset, out uint designCapacity);
 
             [DllImport(NativeDllName, EntryPoint = "ClientGetTemporaryChargeMode", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
             internal static extern int ClientGetTemporaryChargeMode(int battnum, [MarshalAs(UnmanagedType.I1)] out bool outValue);
@@ -245,9 +245,9 @@ namespace ThinkPowerClient
             return NativeMethods.ClientInitialize();
         }
 
-        public override int ClientIsApsInformationCapable(out bool apsAvaliable)
+        public override int ClientIsApsInformationCapable(out bool apsAvailable)
         {
-            return NativeMethods.ClientIsApsInformationCapable(out apsAvaliable);
+            return NativeMethods.ClientIsApsInformationCapable(out apsAvailable);
         }
 
         public override int ClientIsCoolModeCapable(out bool coolModeAvailable)
@@ -601,9 +601,9 @@ namespace ThinkPowerClient
             return NativeMethods.ClientGetResetStartTime(barcode, out starthigh, out startlow);
         }
 
-        public override int ClientGetFccValue(string barcode, out uint fcCbeforereset, out uint fcCafterreset, out uint desingCapa)
+        public override int ClientGetFccValue(string barcode, out uint fccBeforeReset, out uint fccAfterReset, out uint designCapacity)
         {
-            return NativeMethods.ClientGetFCCValue(barcode, out fcCbeforereset, out fcCafterreset, out desingCapa);
+            return NativeMethods.ClientGetFCCValue(barcode, out fccBeforeReset, out fccAfterReset, out designCapacity);
         }
 
         public override int ClientGetTemporaryChargeMode(int battnum, out bool outValue)

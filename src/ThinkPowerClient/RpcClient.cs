@@ -212,9 +212,9 @@ namespace ThinkPowerClient
         public int ClientGetResetStartTime(string barcode, out uint starthigh, out uint startlow)
             => ActualClient.ClientGetResetStartTime(barcode, out starthigh, out startlow);
 
-        public int ClientGetFccValue(string barcode, out uint fcCbeforereset, out uint fcCafterreset,
-            out uint desingCapa)
-            => ActualClient.ClientGetFccValue(barcode, out fcCbeforereset, out fcCafterreset, out desingCapa);
+        public int ClientGetFccValue(string barcode, out uint fccBeforeReset, out uint fccAfterReset,
+            out uint designCapacity)
+            => ActualClient.ClientGetFccValue(barcode, out fccBeforeReset, out fccAfterReset, out designCapacity);
 
         public int ClientGetTemporaryChargeMode(int battnum, out bool outValue)
             => ActualClient.ClientGetTemporaryChargeMode(battnum, out outValue);
@@ -249,7 +249,7 @@ namespace ThinkPowerClient
     {
         public abstract int ClientInitialize();
 
-        public abstract int ClientIsApsInformationCapable(out bool apsAvaliable);
+        public abstract int ClientIsApsInformationCapable(out bool apsAvailable);
 
         public abstract int ClientIsCoolModeCapable(out bool coolModeAvailable);
         public abstract int ClientIsIntelligentCoolingCapable(out bool inteliCoolAvailable);
@@ -377,7 +377,7 @@ namespace ThinkPowerClient
         
         public abstract int ClientGetResetStartTime(string barcode, out uint starthigh, out uint startlow);
         
-        public abstract int ClientGetFccValue(string barcode, out uint fcCbeforereset, out uint fcCafterreset, out uint desingCapa);
+        public abstract int ClientGetFccValue(string barcode, out uint fccBeforeReset, out uint fccAfterReset, out uint designCapacity);
         
         public abstract int ClientGetTemporaryChargeMode(int battnum, out bool outValue);
         
