@@ -12,21 +12,18 @@ namespace SmartStandbyClient
 
         static RpcClient()
         {
-            AbstractClient client;
             if (Environment.Version.Major >= 6)
             {
-                client = new RPcClientNet6();
+                ActualClient = new RPcClientNet6();
             }
             else if (Environment.Is64BitProcess)
             {
-                client = new RPcClient64();
+                ActualClient = new RPcClient64();
             }
             else
             {
-                client = new RPcClient86();
+                ActualClient = new RPcClient86();
             }
-
-            ActualClient = client;
         }
 
         /// <summary>
