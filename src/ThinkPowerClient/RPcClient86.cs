@@ -1,5 +1,4 @@
 using System;
-using static ThinkPowerClient.AbstractClient;
 using System.Runtime.InteropServices;
 
 namespace ThinkPowerClient
